@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class CloudEffect : MonoBehaviour
+{
+	public float finalx = 3.559897f;
+	public float finaly = 3.336352f;
+	public float initialx = -1.446528f;
+	public float initialy = -1.844444f;
+	public float time = 2.5f;
+	bool twist = false;
+	float newPOsx;
+	float newPOsy;
+	// Use this for initialization
+	void Start ()
+	{
+		moveLeft ();
+	}
+	
+	void moveLeft ()
+	{
+		// Moves once to the final point; reposition is called on completion but does nothing, so
+		// the cloud stays there.
+		iTween.MoveTo (gameObject, iTween.Hash ("x", finalx, "y", finaly, "time", time, "easeType", iTween.EaseType.linear, "onComplete", "reposition", "onCompleteTarget", gameObject));
+		
+	}
+	
+	void reposition ()
+	{
+	
+	}
+	
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+}

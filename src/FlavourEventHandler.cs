@@ -1,0 +1,99 @@
+using UnityEngine;
+using System.Collections;
+
+public class FlavourEventHandler : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+
+		// Records that the flavour screen is scene 2.
+		GameManager.Instance.i_SceneNo = 2;
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	
+	}
+	 IEnumerator  TochEventHnadler( tk2dUIItem item)
+	{
+
+		// Names not listed leave the previous flavour number unchanged.
+		switch (item.transform.name)
+		{
+		case "appleFlavour":
+			GameManager.Instance.falvorSelected=4;
+			break;
+		case "bananaFlavour":
+			GameManager.Instance.falvorSelected=12;
+			break;
+		case "grapesFlavour":
+			GameManager.Instance.falvorSelected=15;
+			break;
+		case "grapesPeachFlavour":
+			GameManager.Instance.falvorSelected=6;
+			break;
+		case "greenappleFlavour":
+			GameManager.Instance.falvorSelected=10;
+			break;
+		case "mangoFlavour":
+			GameManager.Instance.falvorSelected=3;
+			break;
+		case "orangeFlavour":
+			GameManager.Instance.falvorSelected=1;
+			break;
+		case "orangeGrapesFlavour":
+			GameManager.Instance.falvorSelected=9;
+			break;
+		case "peachFlavour":
+			GameManager.Instance.falvorSelected=14;
+			break;
+		case "pearFlavour":
+			GameManager.Instance.falvorSelected=2;
+			break;
+		case "pineAppleFlavor":
+			GameManager.Instance.falvorSelected=7;
+			break;
+		case "plumCherryFlavour":
+			GameManager.Instance.falvorSelected=5;
+			break;
+		case "raspberryFlavour":
+			GameManager.Instance.falvorSelected=13;
+			break;
+		case "strawberryFlavour":
+			GameManager.Instance.falvorSelected=11;
+			break;
+		case "watermelonFlavour":
+			GameManager.Instance.falvorSelected=8;
+			break;
+			
+				
+		}
+		GameObject.Find ("click").GetComponent<AudioSource>().Play ();
+		iTween.ScaleTo ( GameObject.Find (item.transform.name), iTween.Hash("x",0.8,"y",0.8,"loopType",iTween.LoopType.pingPong,"time",.2f,"easeType",iTween.EaseType.linear));
+		// The half-second wait lets the click sound and pulse play before the scene changes.
+		yield return new WaitForSeconds (.5f);
+		// Flavours 1 to 9 always go to the mould scene. For 10 to 15, a true "pfc_unlock_flavor"
+		// sends the player to the store (scene 9) instead.
+		if (GameManager.Instance.falvorSelected < 10) {
+
+			Debug.Log ("lock hua " );
+			Application.LoadLevel (3);
+			AdsHandler.Instance.LogScreenGoogleAnalytic("Mold Scene");
+		} else
+		{
+			if (PlayerPrefsX.GetBool ("pfc_unlock_flavor") == true) {
+
+				Application.LoadLevel (9);
+				AdsHandler.Instance.LogScreenGoogleAnalytic("Store Scene");
+			} else
+			{
+				Application.LoadLevel (3);
+			}
+
+
+			AdsHandler.Instance.LogScreenGoogleAnalytic("Mold Scene");
+		}
+	}
+}
