@@ -9,7 +9,7 @@ public class SSTouchScript : MonoBehaviour {
 	void Start () {
 		Debug.Log("First");
 		if(GameManager.Instance.i_SceneNo == 8 || GameManager.Instance.i_SceneNo == 2 || GameManager.Instance.i_SceneNo == 4 || GameManager.Instance.i_SceneNo == 6){
-			Destroy(GameObject.Find("storeSound"));
+			Destroy(GameObject.Find("StoreSound"));
 		}
 	}
 
