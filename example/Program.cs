@@ -29,8 +29,10 @@ public class Program {
 		case "click": Pointer(Number(word[1]), Number(word[2]), Number(word[1]), Number(word[2])); break;
 		case "drag": Pointer(Number(word[1]), Number(word[2]), Number(word[3]), Number(word[4])); break;
 		case "back":
-			Input.escape = true;
+			Input.escapeDown = Input.escape = true;
 			Engine.Step();
+			Input.escapeDown = false;
+			if (word.Length > 1) Engine.Run(Number(word[1]));
 			Input.escape = false;
 			break;
 		case "wait": Engine.Run(Number(word[1])); break;
@@ -40,7 +42,7 @@ public class Program {
 			Engine.Step();
 			break;
 		case "show": Show(obj); break;
-		default: Console.WriteLine("  commands: tap, hold, release NAME; click X Y; drag X1 Y1 X2 Y2; back; wait S; native OBJECT METHOD ARG; show NAME"); break;
+		default: Console.WriteLine("  commands: tap, hold, release NAME; click X Y; drag X1 Y1 X2 Y2; back [S]; wait S; native OBJECT METHOD ARG; show NAME"); break;
 		}
 	}
 

@@ -113,7 +113,8 @@ public class AdsHandler{
 		InitializeFlurry();
 
 		/**		FOR ECLIPSE JAR FILE		**/
-		loadAndroidNative();
+		if(Application.platform == RuntimePlatform.Android)
+			loadAndroidNative();
 
 		/**		FOR GOOGLE ANALYTIC		**/
 		StartGoogleAnalyticSession();
@@ -171,6 +172,8 @@ public class AdsHandler{
 	/// Initializes the admob interstitial.
 	/// </summary>
 	public void InitializeAdmobInterstitial(){
+		if(interstitial != null)
+			interstitial.Destroy();
 		interstitial = new InterstitialAd(lcGPAdmobIntstl);
 		AdRequest request =  createAdRequest();
         interstitial.LoadAd(request);

@@ -90,10 +90,10 @@ public class FlavourEventHandler : MonoBehaviour {
 			} else
 			{
 				Application.LoadLevel (3);
+				AdsHandler.Instance.LogScreenGoogleAnalytic("Mold Scene");
 			}
 
 
-			AdsHandler.Instance.LogScreenGoogleAnalytic("Mold Scene");
 		}
 	}
 }

@@ -80,7 +80,7 @@ public class FreezingScene : MonoBehaviour {
 	void Update () {
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(Input.GetKey(KeyCode.Escape)) 
+			if(Input.GetKeyDown(KeyCode.Escape)) 
 			{ 
 				Debug.Log("hiiiii");
 				Application.LoadLevel(6); 

@@ -41,7 +41,7 @@ public class MainMenu : MonoBehaviour {
 	void Update () {
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(Input.GetKey(KeyCode.Escape)) 
+			if(Input.GetKeyDown(KeyCode.Escape)) 
 			{ 
 				Debug.Log("hiiiii");
 				AdsHandler.Instance.loadAndroidNative();

@@ -24,7 +24,7 @@ public class MoldEventHandler : MonoBehaviour {
 	void Update () {
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(Input.GetKey(KeyCode.Escape)) 
+			if(Input.GetKeyDown(KeyCode.Escape)) 
 			{ 
 				Debug.Log("hiiiii");
 				Application.LoadLevel(3); 

@@ -17,7 +17,7 @@ public class SSTouchScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	if(Application.platform == RuntimePlatform.Android ){
-			if (Input.GetKey (KeyCode.Escape)) { 
+			if (Input.GetKeyDown (KeyCode.Escape)) { 
 				Application.LoadLevel(GameManager.Instance.i_SceneNo);
 			}
 		}

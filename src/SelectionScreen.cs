@@ -25,7 +25,7 @@ public class SelectionScreen : MonoBehaviour
 		void Update ()
 		{
 
-		if (Application.platform == RuntimePlatform.Android && Input.GetKey (KeyCode.Escape)) {
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown (KeyCode.Escape)) {
 			Debug.Log("hiiiii");
 			// The background music object is destroyed before returning to scene 1.
 			Destroy(GameObject.Find("bgSound"));

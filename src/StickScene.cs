@@ -14,7 +14,7 @@ public class StickScene : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
     if(Application.platform == RuntimePlatform.Android ){
-            if (Input.GetKey (KeyCode.Escape)) { 
+            if (Input.GetKeyDown (KeyCode.Escape)) { 
                 if(!once){
                     once = true;
                     Debug.Log("hiiiii");

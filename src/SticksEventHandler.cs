@@ -82,8 +82,8 @@ public class SticksEventHandler : MonoBehaviour {
 			else
 			{
 				Application.LoadLevel(7);
+				AdsHandler.Instance.LogScreenGoogleAnalytic("Freezing  Scene");
 			}
-			AdsHandler.Instance.LogScreenGoogleAnalytic("Freezing  Scene");
 		}
 	}
 }

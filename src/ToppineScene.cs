@@ -175,9 +175,9 @@ public class ToppineScene : MonoBehaviour
 	void Update ()
 	{
 		if (Application.platform == RuntimePlatform.Android) {
-			if (Input.GetKey (KeyCode.Escape)) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 				Debug.Log ("hiiiii");
-				// On Android the back key returns to scene 7 while it is held.
+				// On Android the back key returns to scene 7 when it is pressed.
 				Application.LoadLevel (7);
 			}
 		}

@@ -29,7 +29,7 @@ public class candyMaker : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Application.platform== RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if(Application.platform== RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			Debug.Log ("hiiiii");
 			Application.LoadLevel(4);

@@ -28,7 +28,7 @@ public class juiceScene : MonoBehaviour {
 
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(Input.GetKey(KeyCode.Escape)) 
+			if(Input.GetKeyDown(KeyCode.Escape)) 
 			{ 
 				Debug.Log("hiiiii");
 				Application.LoadLevel(2); 

@@ -44,6 +44,8 @@ namespace GoogleMobileAds.Api {
 			Console.WriteLine(loaded ? "[ads] AdMob interstitial shown" : "[ads] AdMob interstitial not loaded");
 			loaded = false;
 		}
+
+		public void Destroy() { Console.WriteLine("[ads] AdMob interstitial " + adUnitId + " destroyed"); }
 	}
 }
 

@@ -161,7 +161,7 @@ namespace UnityEngine {
 			pendingLevel = -1;
 			quit = false;
 			Application.loadedLevelName = "";
-			Input.buttonDown = Input.button = Input.buttonUp = Input.escape = false;
+			Input.buttonDown = Input.button = Input.buttonUp = Input.escapeDown = Input.escape = false;
 		}
 
 		// One frame: Start for scripts not yet started, Update, coroutines due, then a level load.

@@ -84,12 +84,13 @@ namespace UnityEngine {
 	// The host sets the pointer and the buttons for each frame.
 	public static class Input {
 		public static Vector3 mousePosition;
-		public static bool buttonDown, button, buttonUp, escape;
+		public static bool buttonDown, button, buttonUp, escapeDown, escape;
 
 		public static bool GetMouseButtonDown(int index) { return index == 0 && buttonDown; }
 		public static bool GetMouseButton(int index) { return index == 0 && button; }
 		public static bool GetMouseButtonUp(int index) { return index == 0 && buttonUp; }
 		public static bool GetKey(KeyCode key) { return key == KeyCode.Escape && escape; }
+		public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && escapeDown; }
 	}
 
 	public static class Screen {

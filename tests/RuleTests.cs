@@ -130,6 +130,7 @@ public class RuleTests : GameTest {
 	[InlineData("tap backArrow")]
 	[InlineData("tap cross")]
 	[InlineData("back")]
+	[InlineData("back 0.5")]
 	public void StoreReturnsToTheSceneItCameFromWithoutItsMusic(string command) {
 		WalkTo(2);
 		Play("tap bananaFlavour", "wait 1", "wait 0.1");
