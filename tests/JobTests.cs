@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-// One test for each job of the design, J1 to J17.
+// One test for each job of the design.
 public class JobTests : GameTest {
 
 	[Fact]
-	public void J1_SplashLeadsToTheMenuAndCountsTheLaunch() {
+	public void SplashLeadsToTheMenuAndCountsTheLaunch() {
 		Load(0);
 		Play("wait 2");
 		Assert.Equal("Splash", Application.loadedLevelName);
@@ -15,7 +15,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J2_MenuOpensMoreFunTheStoreAndPlay() {
+	public void MenuOpensMoreFunTheStoreAndPlay() {
 		Load(1);
 		Play("tap moreFun");
 		Assert.Contains("[url] https://play.google.com/store/apps/developer?id=Example+Games+Studio", Printed);
@@ -26,7 +26,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J3_RateUsDialogComesOnTheThirdLaunchAndRateOpensTheStorePage() {
+	public void RateUsDialogComesOnTheThirdLaunchAndRateOpensTheStorePage() {
 		PlayerPrefs.SetInt("rating_dialog", 2);
 		Load(0);
 		Play("wait 6");
@@ -38,7 +38,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J4_PickingAFlavourOpensTheJuiceScene() {
+	public void PickingAFlavourOpensTheJuiceScene() {
 		WalkTo(2);
 		Play("tap mangoFlavour", "wait 1");
 		Assert.Equal(3, Game.falvorSelected);
@@ -46,7 +46,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J5_TheJuicerLeadsToTheMouldScene() {
+	public void TheJuicerLeadsToTheMouldScene() {
 		WalkTo(3);
 		Play("tap juicer", "wait 1");
 		Assert.True(GameObject.Find("juicerSound").GetComponent<AudioSource>().isPlaying);
@@ -56,7 +56,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J6_PickingAMouldOpensTheCandyMaker() {
+	public void PickingAMouldOpensTheCandyMaker() {
 		WalkTo(4);
 		Play("tap candy2", "wait 1");
 		Assert.Equal(3, Game.moldSelected);
@@ -64,7 +64,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J7_HoldingTheLeverFillsTheMouldAndReleasePauses() {
+	public void HoldingTheLeverFillsTheMouldAndReleasePauses() {
 		WalkTo(5);
 		Play("hold machineLever", "wait 0.3", "release machineLever");
 		float paused = At("DepthMask").y;
@@ -76,7 +76,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J8_PickingAStickOpensTheFreezer() {
+	public void PickingAStickOpensTheFreezer() {
 		WalkTo(6);
 		Play("tap stick5", "wait 1");
 		Assert.Equal(5, Game.stickSelected);
@@ -84,7 +84,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J9_TheFreezerBuildsTheCandyAndClearsTheDecorations() {
+	public void TheFreezerBuildsTheCandyAndClearsTheDecorations() {
 		WalkTo(7);
 		Assert.Equal("pandaCandy Data/pandaCandy/panda1 (3)", Sprite("moldeditem").spriteName);
 		Assert.Equal("art/stick3", Sprite("iceCreamStick").spriteName);
@@ -98,7 +98,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J10_ToppingSceneBuildsTheTreatAndTheSharePromptCloses() {
+	public void ToppingSceneBuildsTheTreatAndTheSharePromptCloses() {
 		WalkTo(8);
 		Assert.Equal("pandaCandy Data/pandaCandy/panda1 (3)", Sprite("moldeditem").spriteName);
 		Assert.Equal("3", GameObject.Find("Count").GetComponent<tk2dTextMesh>().text);
@@ -116,7 +116,7 @@ public class JobTests : GameTest {
 	[InlineData("toopings", "toppings", "pandaCandyToppingScene Data/pandaCandyToppingScene/Panda 1_ 3")]
 	[InlineData("addonsImg", "addonItem", "art/sc_itm_addons (3)")]
 	[InlineData("walpapers", "wallpaper", "backGround1 Data/backGround1/sc_itm_bg (3)")]
-	public void J11_TouchingChoice3OfADialogDressesItsLayer(string button, string layer, string sprite) {
+	public void TouchingChoice3OfADialogDressesItsLayer(string button, string layer, string sprite) {
 		WalkTo(8);
 		Play("tap cross", "tap " + button);
 		Assert.True(Game.isDialogVisible);
@@ -129,7 +129,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J12_DraggingMovesTheCandiesLayerUntilEating() {
+	public void DraggingMovesTheCandiesLayerUntilEating() {
 		WalkTo(8);
 		Play("tap cross", "drag 240 350 300 450");
 		Assert.Equal(0.6f, At("candies").x, 2);
@@ -139,7 +139,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J13_ThreeBitesEatTheTreatThenRestart() {
+	public void ThreeBitesEatTheTreatThenRestart() {
 		WalkTo(8);
 		Play("tap cross", "tap eAT", "click 240 600", "click 240 600");
 		Assert.Equal(1f / 3f, Sprite("moldeditem").color.a, 3);
@@ -154,7 +154,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J14_StoreFromTheMenuPlaysItsMusicAnswersUnpaidAndGoesBack() {
+	public void StoreFromTheMenuPlaysItsMusicAnswersUnpaidAndGoesBack() {
 		Load(1);
 		Play("tap store", "wait 0.1");
 		Assert.True(GameObject.Find("StoreSound").GetComponent<AudioSource>().isPlaying);
@@ -166,7 +166,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J15_BackKeyOnTheMenuAsksToExitAndExitQuits() {
+	public void BackKeyOnTheMenuAsksToExitAndExitQuits() {
 		Load(1);
 		Play("back");
 		Assert.Contains("[android] com.plum.androidlib.AdsClass._instance.showAlert(exitGame, MainMenu, Are you sure you want to exit ?)", Printed);
@@ -175,7 +175,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J16_AdsStartOnceAndTheMenuRotatesNoneLeadboltChartboost() {
+	public void AdsStartOnceAndTheMenuRotatesNoneLeadboltChartboost() {
 		Load(0);
 		Play("wait 4");
 		Assert.Contains("[ads] Heyzap started", Printed);
@@ -191,7 +191,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void J17_OneMusicObjectLastsAcrossSceneLoads() {
+	public void OneMusicObjectLastsAcrossSceneLoads() {
 		WalkTo(1);
 		GameObject music = GameObject.Find("bgSound");
 		Play("tap play", "tap mangoFlavour", "wait 1");
