@@ -56,7 +56,7 @@ public class DressupDialogScene : MonoBehaviour {
 				break;
 			case "addons": GameManager.Instance.selectedAddon = n;
 				break;
-			case "wallpaper": GameManager.Instance.selectedWallpapper = n;
+			case "wallpaper": GameManager.Instance.selectedWallpaper = n;
 				break;
 			}
 			dress(item.GetComponent<tk2dSprite>(), n);

@@ -23,49 +23,49 @@ public class FlavourEventHandler : MonoBehaviour {
 		switch (item.transform.name)
 		{
 		case "appleFlavour":
-			GameManager.Instance.falvorSelected=4;
+			GameManager.Instance.flavorSelected=4;
 			break;
 		case "bananaFlavour":
-			GameManager.Instance.falvorSelected=12;
+			GameManager.Instance.flavorSelected=12;
 			break;
 		case "grapesFlavour":
-			GameManager.Instance.falvorSelected=15;
+			GameManager.Instance.flavorSelected=15;
 			break;
 		case "grapesPeachFlavour":
-			GameManager.Instance.falvorSelected=6;
+			GameManager.Instance.flavorSelected=6;
 			break;
 		case "greenappleFlavour":
-			GameManager.Instance.falvorSelected=10;
+			GameManager.Instance.flavorSelected=10;
 			break;
 		case "mangoFlavour":
-			GameManager.Instance.falvorSelected=3;
+			GameManager.Instance.flavorSelected=3;
 			break;
 		case "orangeFlavour":
-			GameManager.Instance.falvorSelected=1;
+			GameManager.Instance.flavorSelected=1;
 			break;
 		case "orangeGrapesFlavour":
-			GameManager.Instance.falvorSelected=9;
+			GameManager.Instance.flavorSelected=9;
 			break;
 		case "peachFlavour":
-			GameManager.Instance.falvorSelected=14;
+			GameManager.Instance.flavorSelected=14;
 			break;
 		case "pearFlavour":
-			GameManager.Instance.falvorSelected=2;
+			GameManager.Instance.flavorSelected=2;
 			break;
 		case "pineAppleFlavor":
-			GameManager.Instance.falvorSelected=7;
+			GameManager.Instance.flavorSelected=7;
 			break;
 		case "plumCherryFlavour":
-			GameManager.Instance.falvorSelected=5;
+			GameManager.Instance.flavorSelected=5;
 			break;
 		case "raspberryFlavour":
-			GameManager.Instance.falvorSelected=13;
+			GameManager.Instance.flavorSelected=13;
 			break;
 		case "strawberryFlavour":
-			GameManager.Instance.falvorSelected=11;
+			GameManager.Instance.flavorSelected=11;
 			break;
 		case "watermelonFlavour":
-			GameManager.Instance.falvorSelected=8;
+			GameManager.Instance.flavorSelected=8;
 			break;
 			
 				
@@ -76,7 +76,7 @@ public class FlavourEventHandler : MonoBehaviour {
 		yield return new WaitForSeconds (.5f);
 		// Flavours 1 to 9 always go to the mould scene. For 10 to 15, a true "pfc_unlock_flavor"
 		// sends the player to the store (scene 9) instead.
-		if (GameManager.Instance.falvorSelected < 10) {
+		if (GameManager.Instance.flavorSelected < 10) {
 
 			Debug.Log ("lock hua " );
 			Application.LoadLevel (3);

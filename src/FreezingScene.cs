@@ -28,14 +28,14 @@ public class FreezingScene : MonoBehaviour {
 		// placed in the scene. Sprite names are built from the flavour number: flavour 3 gives
 		// "panda1 (3)" for mould 1 and "candy1_3" for mould 2.
 		switch(GameManager.Instance.moldSelected){
-		case 1:	Debug.Log("panga hua           panda1 (" + GameManager.Instance.falvorSelected + ")"); 
+		case 1:	Debug.Log("panga hua           panda1 (" + GameManager.Instance.flavorSelected + ")"); 
 				moldeditem.Collection = Resources.Load("pandaCandy Data/pandaCandy", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("panda1 (" + GameManager.Instance.falvorSelected + ")"));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("panda1 (" + GameManager.Instance.flavorSelected + ")"));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				iceCreamIceEffect.SetSprite(iceCreamIceEffect.Collection.GetSpriteIdByName("panda 1"));
 				break;
 		case 2:	moldeditem.Collection = Resources.Load("candy1 Data/candy1", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy1_"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy1_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				// The effect index is mould minus one, so moulds 2 to 6 use "candy_1" to
 				// "candy_5".
@@ -45,20 +45,20 @@ public class FreezingScene : MonoBehaviour {
 		// position set in the scene.
 		case 3: iceCreamIceEffect.transform.position = new Vector2(-0.02969822f,0.1711031f);
 				moldeditem.Collection = Resources.Load("candy2 Data/candy2", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy2_"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy2_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				iceCreamIceEffect.SetSprite(iceCreamIceEffect.Collection.GetSpriteIdByName("candy_"+(GameManager.Instance.moldSelected-1)));
 				break;
 		case 4: iceCreamIceEffect.transform.position = new Vector2(-0.004090019f,0.3311544f);
 				moldeditem.Collection = Resources.Load("candy3 Data/candy3", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 				// Lookups match names exactly, space included: flavour 2 gives "candy3 _2".
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy3 _"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy3 _"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				iceCreamIceEffect.SetSprite(iceCreamIceEffect.Collection.GetSpriteIdByName("candy_"+(GameManager.Instance.moldSelected-1)));
 				break;
 		case 5: iceCreamIceEffect.transform.position = new Vector2(-0.05103936f,0.3119186f);
 				moldeditem.Collection = Resources.Load("candy4 Data/candy4", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy4_"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy4_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				iceCreamIceEffect.SetSprite(iceCreamIceEffect.Collection.GetSpriteIdByName("candy_"+(GameManager.Instance.moldSelected-1)));
 				break;
@@ -66,7 +66,7 @@ public class FreezingScene : MonoBehaviour {
 				moldeditem.Collection = Resources.Load("candy5 Data/candy5", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 				// Only the candy5 mould is rescaled.
 				moldeditem.scale = new Vector2(0.5f,0.55f);
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy5_"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy5_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				iceCreamIceEffect.SetSprite(iceCreamIceEffect.Collection.GetSpriteIdByName("candy_"+(GameManager.Instance.moldSelected-1)));
 				break;

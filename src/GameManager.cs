@@ -8,7 +8,7 @@ public class GameManager{
 	private static GameManager instance;
 
 	public int i_SceneNo;
-	public int falvorSelected;
+	public int flavorSelected;
 	public int moldSelected;
 	public int stickSelected;
 
@@ -16,7 +16,7 @@ public class GameManager{
 	public int selectedFun;
 	public int selectedTopping;
 	public int selectedCandies;
-	public int selectedWallpapper;
+	public int selectedWallpaper;
 	public int selectedAddon;
 
 	public bool isDialogVisible;
@@ -53,7 +53,7 @@ public class GameManager{
 		selectedFun = 0;
 		selectedTopping = 0;
 		selectedCandies = 0;
-		selectedWallpapper = 0;
+		selectedWallpaper = 0;
 		selectedAddon = 0;
 		isDialogVisible = false;
 		b_IsDialogClicked = false;

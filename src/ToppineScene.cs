@@ -76,19 +76,19 @@ public class ToppineScene : MonoBehaviour
 				
 				// With no wallpaper chosen the scene keeps its default background sprite; there is
 				// no transparent fallback here.
-				if (GameManager.Instance.selectedWallpapper != 0) {
+				if (GameManager.Instance.selectedWallpaper != 0) {
 
 						// Wallpapers 1 to 8 come from the first background sheet and 9 upwards
 						// from the second, while the sprite name keeps the global number, for
 						// example 9 looks up "sc_itm_bg (9)" in backGround2.
-						if(GameManager.Instance.selectedWallpapper<9){
+						if(GameManager.Instance.selectedWallpaper<9){
 
 						wallpaper.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("backGround1 Data/backGround1", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 						}else{
 						
 							wallpaper.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("backGround2 Data/backGround2", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 						}
-						wallpaper.GetComponent<tk2dSprite> ().SetSprite (wallpaper.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("sc_itm_bg (" + GameManager.Instance.selectedWallpapper + ")"));
+						wallpaper.GetComponent<tk2dSprite> ().SetSprite (wallpaper.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("sc_itm_bg (" + GameManager.Instance.selectedWallpaper + ")"));
 					
 				}
 				if (GameManager.Instance.selectedAddon == 0) {
@@ -129,7 +129,7 @@ public class ToppineScene : MonoBehaviour
 		{
 			case 1:
 				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("pandaCandy Data/pandaCandy",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("panda1 ("+GameManager.Instance.falvorSelected+")"));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("panda1 ("+GameManager.Instance.flavorSelected+")"));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				
 				GameObject.Find("fun").transform.position=new Vector2(0.07707357f,0.1141197f);
@@ -137,23 +137,23 @@ public class ToppineScene : MonoBehaviour
 				break;
 			case 2:
 				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy1 Data/candy1",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy1_"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy1_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				break;
 			case 3:
 				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy2 Data/candy2",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy2_"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy2_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				break;
 			case 4:
 				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy3 Data/candy3",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy3 _"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy3 _"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				break;
 			case 5:
 					
 				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy4 Data/candy4",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy4_"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy4_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				
 				GameObject.Find("fun").transform.position=new Vector2(0.07707357f,0.1141197f);
@@ -164,7 +164,7 @@ public class ToppineScene : MonoBehaviour
 				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy5 Data/candy5",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
 				// This mold's sprite is shrunk slightly to fit next to the other layers.
 				moldeditem.scale=new Vector2(0.9f,0.95f);
-				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy5_"+GameManager.Instance.falvorSelected));
+				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy5_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				GameObject.Find("toppings").transform.position=new Vector2(0.1387325f,2.12f);
 				GameObject.Find("candies").transform.position=new Vector2(0.1387325f,2.12f);

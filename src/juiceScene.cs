@@ -11,7 +11,7 @@ public class juiceScene : MonoBehaviour {
 	void Start () {	
 		GameObject.Find ("snow").GetComponent<Renderer>().renderer.sortingOrder = 2;
 		GameObject.Find ("snow2").GetComponent<Renderer>().renderer.sortingOrder = 2;
-		ice.SetSprite(ice.Collection.GetSpriteIdByName("000"+GameManager.Instance.falvorSelected));
+		ice.SetSprite(ice.Collection.GetSpriteIdByName("000"+GameManager.Instance.flavorSelected));
 	}
 	
 	// Update is called once per frame
@@ -45,7 +45,7 @@ public class juiceScene : MonoBehaviour {
 			GameObject.Find ("pressImg").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 			isBtnPressed = true;
 			// The animation clip is named by the flavour number alone.
-			GameObject.Find("ice").GetComponent<tk2dSpriteAnimator>().Play (""+GameManager.Instance.falvorSelected);
+			GameObject.Find("ice").GetComponent<tk2dSpriteAnimator>().Play (""+GameManager.Instance.flavorSelected);
 		}
 	}
 }

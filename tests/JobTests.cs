@@ -41,7 +41,7 @@ public class JobTests : GameTest {
 	public void PickingAFlavourOpensTheJuiceScene() {
 		WalkTo(2);
 		Play("tap mangoFlavour", "wait 1");
-		Assert.Equal(3, Game.falvorSelected);
+		Assert.Equal(3, Game.flavorSelected);
 		Assert.Equal("JuiceScene", Application.loadedLevelName);
 	}
 
