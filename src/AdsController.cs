@@ -96,7 +96,7 @@ public class AdsController : MonoBehaviour {
 					// Requests a new AdMob interstitial one visit ahead, so the AdMob step of the
 					// cycle shows a freshly loaded ad.
 					AdsHandler.Instance.InitializeAdmobInterstitial();
-					AdsHandler.Instance.ShowHeyzApp();
+					AdsHandler.Instance.ShowHeyzap();
 					AdsHandler.Instance.LastSceneAdsShuffle = !AdsHandler.Instance.LastSceneAdsShuffle;
 				}else{
 					AdsHandler.Instance.ShowAdmobInterstitial();
@@ -137,7 +137,7 @@ public class AdsController : MonoBehaviour {
 		if(AdsHandler.Instance.LastSceneAdsFlag){
 			if(!AdsHandler.Instance.LastSceneAdsShuffle){
 				AdsHandler.Instance.InitializeAdmobInterstitial();
-				AdsHandler.Instance.ShowHeyzApp();
+				AdsHandler.Instance.ShowHeyzap();
 				AdsHandler.Instance.LastSceneAdsShuffle = !AdsHandler.Instance.LastSceneAdsShuffle;
 			}else{
 				AdsHandler.Instance.ShowAdmobInterstitial();

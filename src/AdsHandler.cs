@@ -96,8 +96,8 @@ public class AdsHandler{
 	/// StartGoogleAnalyticSession dereferences it.
 	/// </summary>
 	public void InitializeAds(){
-		/**		FOR HEYZAPP		**/
-		InitialzieHeyzap();
+		/**		FOR HEYZAP		**/
+		InitializeHeyzap();
 
 		/**		FOR CHARTBOOST		**/
 		InitializeChartboost();
@@ -122,16 +122,16 @@ public class AdsHandler{
 
 
 	/// <summary>
-	/// Initialzies the Heyzapp.
+	/// Initializes Heyzap.
 	/// </summary>
-	private void InitialzieHeyzap(){
+	private void InitializeHeyzap(){
 		HeyzapAds.start(lcHeyzapPubId, HeyzapAds.FLAG_NO_OPTIONS);
 	}
 
 	/// <summary>
-	/// Shows the HeyzApp Interstitial ads.
+	/// Shows the Heyzap interstitial ads.
 	/// </summary>
-	public void ShowHeyzApp(){
+	public void ShowHeyzap(){
 		HZInterstitialAd.show("default");
 	}
 

@@ -8,8 +8,8 @@ public class CloudEffect : MonoBehaviour
 	public float initialy = -1.844444f;
 	public float time = 2.5f;
 	bool twist = false;
-	float newPOsx;
-	float newPOsy;
+	float newPosX;
+	float newPosY;
 	// Use this for initialization
 	void Start ()
 	{

@@ -131,7 +131,7 @@ public class SSTouchScript : MonoBehaviour {
 			}else if(skus[i].productId.Equals("pfc_unlock_sticks")){
 				Utils.unlockSticks();
 			}else if(skus[i].productId.Equals("pfc_unlock_toppings")){
-				Utils.unlockTopings();
+				Utils.unlockToppings();
 			}
 			else if(skus[i].productId.Equals("pfc_unlock_candies")){
 				Utils.unlockCandies();
@@ -165,7 +165,7 @@ public class SSTouchScript : MonoBehaviour {
 		}else if(purchase.productId.Equals("pfc_unlock_candies")){
 			Utils.unlockCandies();
 		}else if(purchase.productId.Equals("pfc_unlock_toppings")){
-			Utils.unlockTopings();
+			Utils.unlockToppings();
 		}else if(purchase.productId.Equals("pfc_unlock_fun")){
 			Utils.unlockFun();
 		}

@@ -26,10 +26,10 @@ public class Splash : MonoBehaviour {
 		GameObject.Find("butterFly").AddComponent<CloudEffect>();
 		iTween.MoveTo(GameObject.Find("candy"),iTween.Hash("y",-0.74f,"time",0.5,
 		                                                 "easeType",iTween.EaseType.easeInBack,
-		                                                 "onComplete","postMoveCandt","onCompleteTarget",gameObject));
+		                                                 "onComplete","postMoveCandy","onCompleteTarget",gameObject));
 	}
 
-	void postMoveCandt()
+	void postMoveCandy()
 	{
 		GameObject.Find ("pandaEyes").GetComponent<tk2dSpriteAnimator>().Play ();
 		iTween.MoveTo(GameObject.Find("candy"),iTween.Hash("x",-3.4f,"y",-2.95f,"time",1.0,"easeType",iTween.EaseType.easeInBack,

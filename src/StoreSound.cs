@@ -1,13 +1,13 @@
 using UnityEngine;
 
 public class StoreSound : MonoBehaviour {
-	GameObject BgSound;
+	GameObject storeSound;
 	// Use this for initialization
 	void Start () {
-		BgSound = GameObject.Find("StoreSound");
+		storeSound = GameObject.Find("StoreSound");
 		if(GameManager.Instance.i_SceneNo == 1)
 		{
-			BgSound.audio.Play();
+			storeSound.audio.Play();
 		}
 	}
 

@@ -101,11 +101,11 @@ public class ToppineScene : MonoBehaviour
 		GameManager.Instance.i_SceneNo=8;
 		// The stored value counts how often the share prompt has been shown, and the label shows
 		// what is left out of 3, for example stored 1 shows 2.
-		int revertedValue = PlayerPrefs.GetInt ("facebook_dialog", 0);
+		int timesShown = PlayerPrefs.GetInt ("facebook_dialog", 0);
 		
-		int displayVAlue = 3 - revertedValue;
+		int timesLeft = 3 - timesShown;
 		
-		GameObject.Find ("Count").GetComponent<tk2dTextMesh> ().text = "" +displayVAlue;
+		GameObject.Find ("Count").GetComponent<tk2dTextMesh> ().text = "" +timesLeft;
 
 		
 		

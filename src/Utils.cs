@@ -25,7 +25,7 @@ public class Utils {
 		PlayerPrefsX.SetBool("pfc_unlock_sticks", false);
 	}
 
-	public static void unlockTopings(){
+	public static void unlockToppings(){
 		PlayerPrefsX.SetBool("pfc_unlock_toppings", false);
 	}
 
@@ -41,7 +41,7 @@ public class Utils {
 		unlockFlavors();
 		unlockMold();
 		unlockSticks();
-		unlockTopings();
+		unlockToppings();
 		unlockCandies();
 		unlockFun();
 	}

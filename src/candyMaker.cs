@@ -10,7 +10,7 @@ public class candyMaker : MonoBehaviour {
 
 	float var;
 	bool isFilled=false;
-	bool isLeverPresed=false;
+	bool isLeverPressed=false;
 	void Start () {
 		// The juice stream stays invisible until the lever is pressed.
 		flavourJuice.color=new Color(1,1,1,0);
@@ -36,7 +36,7 @@ public class candyMaker : MonoBehaviour {
 		}
 		// The mask rises 0.02 units per frame, so fill speed follows frame rate. Example: a mould
 		// 2 units tall centred at 0 starts at -1.2 and stops at 0.6, which takes 90 frames.
-		if (isLeverPresed && !isFilled) {
+		if (isLeverPressed && !isFilled) {
 			GameObject.Find ("DepthMask").transform.position=new Vector2(GameObject.Find ("DepthMask").transform.position .x,GameObject.Find ("DepthMask").transform.position .y+0.02f);
 		
 		
@@ -48,7 +48,7 @@ public class candyMaker : MonoBehaviour {
 				isFilled=true;
 				GameObject.Find ("flavourJuice").GetComponent<tk2dSpriteAnimator>().Stop();
 				flavourJuice.color=new Color(1,1,1,0);
-				isLeverPresed=false;
+				isLeverPressed=false;
 				GameObject.Find ("machineLever").GetComponent<tk2dSpriteAnimator>().StopAndResetFrame();
 				Application.LoadLevel(6);
 				AdsHandler.Instance.LogScreenGoogleAnalytic("Stick Scene");
@@ -80,10 +80,10 @@ public class candyMaker : MonoBehaviour {
 	void onLeverDown()
 	{
 		// The guard keeps repeated down events from restarting the sound and animation.
-		if (!isLeverPresed && !isFilled) {
+		if (!isLeverPressed && !isFilled) {
 			GameObject.Find ("filling").GetComponent<AudioSource>().Play ();
 			flavourJuice.color=new Color(1,1,1,1);
-			isLeverPresed=true;
+			isLeverPressed=true;
 			GameObject.Find ("flavourJuice").GetComponent<tk2dSpriteAnimator>().Play("flavor"+GameManager.Instance.flavorSelected);
 			GameObject.Find ("machineLever").GetComponent<tk2dSpriteAnimator>().Play();
 		}
@@ -92,11 +92,11 @@ public class candyMaker : MonoBehaviour {
 	void onLeverUp()
 	{
 		// The mask keeps its height on release, so the next press resumes filling from there.
-		if (isLeverPresed && !isFilled) {
+		if (isLeverPressed && !isFilled) {
 			GameObject.Find ("filling").GetComponent<AudioSource>().Stop ();
 			GameObject.Find ("flavourJuice").GetComponent<tk2dSpriteAnimator>().Stop();
 			flavourJuice.color=new Color(1,1,1,0);
-			isLeverPresed=false;
+			isLeverPressed=false;
 			GameObject.Find ("machineLever").GetComponent<tk2dSpriteAnimator>().StopAndResetFrame();
 	
 		}

@@ -5,7 +5,7 @@ public class juiceScene : MonoBehaviour {
 	public tk2dSprite ice;
 
 	bool isBtnPressed = false;
-	float var = 0;
+	float progress = 0;
 
 	// Use this for initialization
 	void Start () {	
@@ -19,8 +19,8 @@ public class juiceScene : MonoBehaviour {
 		if(isBtnPressed){
 			// Adds 0.01 per frame, so the move to scene 4 comes about 100 frames after the press.
 			// That time depends on frame rate: roughly 1.7 s at 60 fps.
-			var += 0.01f;
-			if(var >= 1.0f){
+			progress += 0.01f;
+			if(progress >= 1.0f){
 				Application.LoadLevel(4);
 				AdsHandler.Instance.LogScreenGoogleAnalytic("Mold Scene");
 			}
