@@ -15,11 +15,11 @@ public class FreezingScene : MonoBehaviour {
 	void Start () {	
 		// Snow draws at order 2 and the smokes at 4 and 5, so both smokes draw over the snow and
 		// smoke2 sits on top.
-		GameObject.Find ("snow").GetComponent<Renderer>().renderer.sortingOrder = 2;
-		GameObject.Find ("snow2").GetComponent<Renderer>().renderer.sortingOrder = 2;
+		GameObject.Find ("snow").GetComponent<Renderer>().sortingOrder = 2;
+		GameObject.Find ("snow2").GetComponent<Renderer>().sortingOrder = 2;
 		
-		GameObject.Find ("smoke").GetComponent<Renderer>().renderer.sortingOrder = 4;
-		GameObject.Find ("smoke2").GetComponent<Renderer>().renderer.sortingOrder = 5;
+		GameObject.Find ("smoke").GetComponent<Renderer>().sortingOrder = 4;
+		GameObject.Find ("smoke2").GetComponent<Renderer>().sortingOrder = 5;
 
 		// The ice effect starts fully transparent. postStart makes it opaque once the door closes.
 		iceCreamIceEffect.color = new Color(1f,1f,1f,0f);

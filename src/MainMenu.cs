@@ -6,7 +6,7 @@ public class MainMenu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameManager.Instance.i_SceneNo = 1;
-		GameObject.Find ("snow").GetComponent<Renderer>().renderer.sortingOrder = 40;
+		GameObject.Find ("snow").GetComponent<Renderer>().sortingOrder = 40;
 		iTween.MoveTo (GameObject.Find("title3"), iTween.Hash("y", 1.766124, "time", 0.5, "easeType", iTween.EaseType.linear));
 		iTween.MoveTo (GameObject.Find("title2"), iTween.Hash("y", 2.238353, "time", 0.6, "easeType", iTween.EaseType.linear));
 		iTween.MoveTo (GameObject.Find("title1"), iTween.Hash("y", 2.503578, "time", 0.7, "easeType", iTween.EaseType.linear));

@@ -6,8 +6,8 @@ public class MoldEventHandler : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameManager.Instance.i_SceneNo = 4;
-		GameObject.Find ("snow").GetComponent<Renderer>().renderer.sortingOrder = 2;
-		GameObject.Find ("snow2").GetComponent<Renderer>().renderer.sortingOrder = 2;
+		GameObject.Find ("snow").GetComponent<Renderer>().sortingOrder = 2;
+		GameObject.Find ("snow2").GetComponent<Renderer>().sortingOrder = 2;
 		
 		// The lock overlay stays only while this pref is true. That matches the branch below that
 		// sends moulds 4 to 6 to the store.

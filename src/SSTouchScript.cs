@@ -104,7 +104,7 @@ public class SSTouchScript : MonoBehaviour {
 		GoogleIABManager.billingNotSupportedEvent -= billingNotSupportedEvent;
 		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
 		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
-		GoogleIABManager.purchaseCompleteAwaitingVerificationEvent -=purchaseCompleteAwaitingVerificationEvent;;
+		GoogleIABManager.purchaseCompleteAwaitingVerificationEvent -=purchaseCompleteAwaitingVerificationEvent;
 		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
 		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
 		GoogleIABManager.consumePurchaseSucceededEvent -= consumePurchaseSucceededEvent;

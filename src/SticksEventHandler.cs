@@ -67,7 +67,7 @@ public class SticksEventHandler : MonoBehaviour {
 			break;
 		}
 		GameObject.Find("click").GetComponent<AudioSource>().Play();
-		iTween.ScaleTo(GameObject.Find(item.transform.name),iTween.Hash("x",0.8,"y",0.8,"loopType",iTween.LoopType.pingPong,"time",0.2f,"easeType",iTween.EaseType.easeInBack)); ;
+		iTween.ScaleTo(GameObject.Find(item.transform.name),iTween.Hash("x",0.8,"y",0.8,"loopType",iTween.LoopType.pingPong,"time",0.2f,"easeType",iTween.EaseType.easeInBack));
 		yield return new WaitForSeconds(0.5f);
 		if(GameManager.Instance.stickSelected < 10)
 		{

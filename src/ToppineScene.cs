@@ -27,7 +27,7 @@ public class ToppineScene : MonoBehaviour
 		if (GameManager.Instance.selectedFun ==0) {
 						fun.GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
 				} else {
-						fun.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("funToppingScene Data/funToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+						fun.GetComponent<tk2dSprite> ().Collection = Resources.Load ("funToppingScene Data/funToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 						fun.GetComponent<tk2dSprite> ().SetSprite (fun.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Fun_img_ (" + GameManager.Instance.selectedFun + ")"));
 				}
 
@@ -39,27 +39,27 @@ public class ToppineScene : MonoBehaviour
 						// own set of topping images.
 						switch (GameManager.Instance.moldSelected) {
 						case 1:
-								toppings.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("pandaCandyToppingScene Data/pandaCandyToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+								toppings.GetComponent<tk2dSprite> ().Collection = Resources.Load ("pandaCandyToppingScene Data/pandaCandyToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 								toppings.GetComponent<tk2dSprite> ().SetSprite (toppings.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Panda 1_ " + GameManager.Instance.selectedTopping));
 								break;
 						case 2:
-								toppings.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("candy1ToppingScene Data/candy1ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+								toppings.GetComponent<tk2dSprite> ().Collection = Resources.Load ("candy1ToppingScene Data/candy1ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 								toppings.GetComponent<tk2dSprite> ().SetSprite (toppings.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Candy 1_ " + GameManager.Instance.selectedTopping));
 								break;
 						case 3:
-								toppings.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("candy2ToppingScene Data/candy2ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+								toppings.GetComponent<tk2dSprite> ().Collection = Resources.Load ("candy2ToppingScene Data/candy2ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 								toppings.GetComponent<tk2dSprite> ().SetSprite (toppings.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Candy 2_  " + GameManager.Instance.selectedTopping));
 								break;
 						case 4:
-								toppings.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("candy3ToppingScene Data/candy3ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+								toppings.GetComponent<tk2dSprite> ().Collection = Resources.Load ("candy3ToppingScene Data/candy3ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 								toppings.GetComponent<tk2dSprite> ().SetSprite (toppings.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Candy 3_ " + GameManager.Instance.selectedTopping));
 								break;
 						case 5:
-								toppings.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("candy4ToppingScene Data/candy4ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+								toppings.GetComponent<tk2dSprite> ().Collection = Resources.Load ("candy4ToppingScene Data/candy4ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 								toppings.GetComponent<tk2dSprite> ().SetSprite (toppings.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Candy 4_ " + GameManager.Instance.selectedTopping));
 								break;
 						case 6:
-								toppings.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("candy5ToppingScene Data/candy5ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+								toppings.GetComponent<tk2dSprite> ().Collection = Resources.Load ("candy5ToppingScene Data/candy5ToppingScene", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 								// Mold 6 loads the candy5 sheet but asks for a "Candy 1_ " name,
 								// so that name has to exist in that sheet or the lookup fails.
 								toppings.GetComponent<tk2dSprite> ().SetSprite (toppings.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Candy 1_ " + GameManager.Instance.selectedTopping));
@@ -70,7 +70,7 @@ public class ToppineScene : MonoBehaviour
 				if (GameManager.Instance.selectedCandies == 0) {
 						candies.GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
 				} else {
-						candies.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("candies Data/candies", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+						candies.GetComponent<tk2dSprite> ().Collection = Resources.Load ("candies Data/candies", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 						candies.GetComponent<tk2dSprite> ().SetSprite (candies.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Candies_img_ (" + GameManager.Instance.selectedCandies + ")"));
 				}
 				
@@ -83,10 +83,10 @@ public class ToppineScene : MonoBehaviour
 						// example 9 looks up "sc_itm_bg (9)" in backGround2.
 						if(GameManager.Instance.selectedWallpaper<9){
 
-						wallpaper.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("backGround1 Data/backGround1", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+						wallpaper.GetComponent<tk2dSprite> ().Collection = Resources.Load ("backGround1 Data/backGround1", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 						}else{
 						
-							wallpaper.GetComponent<tk2dSprite> ().Collection = (tk2dSpriteCollectionData)Resources.Load ("backGround2 Data/backGround2", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+							wallpaper.GetComponent<tk2dSprite> ().Collection = Resources.Load ("backGround2 Data/backGround2", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 						}
 						wallpaper.GetComponent<tk2dSprite> ().SetSprite (wallpaper.GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("sc_itm_bg (" + GameManager.Instance.selectedWallpaper + ")"));
 					
@@ -128,7 +128,7 @@ public class ToppineScene : MonoBehaviour
 		switch (GameManager.Instance.moldSelected)
 		{
 			case 1:
-				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("pandaCandy Data/pandaCandy",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
+				moldeditem.Collection=Resources.Load("pandaCandy Data/pandaCandy",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
 				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("panda1 ("+GameManager.Instance.flavorSelected+")"));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				
@@ -136,23 +136,23 @@ public class ToppineScene : MonoBehaviour
 				GameObject.Find("toppings").transform.position=new Vector2(0.1387325f,1.35f);
 				break;
 			case 2:
-				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy1 Data/candy1",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
+				moldeditem.Collection=Resources.Load("candy1 Data/candy1",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
 				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy1_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				break;
 			case 3:
-				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy2 Data/candy2",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
+				moldeditem.Collection=Resources.Load("candy2 Data/candy2",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
 				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy2_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				break;
 			case 4:
-				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy3 Data/candy3",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
+				moldeditem.Collection=Resources.Load("candy3 Data/candy3",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
 				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy3 _"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				break;
 			case 5:
 					
-				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy4 Data/candy4",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
+				moldeditem.Collection=Resources.Load("candy4 Data/candy4",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
 				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy4_"+GameManager.Instance.flavorSelected));
 				iceCreamStick.SetSprite(iceCreamStick.Collection.GetSpriteIdByName("stick"+GameManager.Instance.stickSelected));
 				
@@ -161,7 +161,7 @@ public class ToppineScene : MonoBehaviour
 				
 				break;
 			case 6:
-				moldeditem.Collection=(tk2dSpriteCollectionData)Resources.Load("candy5 Data/candy5",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
+				moldeditem.Collection=Resources.Load("candy5 Data/candy5",typeof(tk2dSpriteCollectionData))as tk2dSpriteCollectionData;
 				// This mold's sprite is shrunk slightly to fit next to the other layers.
 				moldeditem.scale=new Vector2(0.9f,0.95f);
 				moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy5_"+GameManager.Instance.flavorSelected));

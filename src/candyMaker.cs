@@ -154,29 +154,29 @@ public class candyMaker : MonoBehaviour {
 
 		case 1:
 			moldeditem.Collection=Resources.Load("pandaCandy Data/pandaCandy",typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("panda1 "+"("+GameManager.Instance.flavorSelected.ToString()+")"));
+			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("panda1 ("+GameManager.Instance.flavorSelected+")"));
 			break;
 		case 2:
 			moldeditem.Collection=Resources.Load("candy1 Data/candy1",typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy1_"+GameManager.Instance.flavorSelected.ToString()));
+			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy1_"+GameManager.Instance.flavorSelected));
 			break;
 		case 3:
 			moldeditem.Collection=Resources.Load("candy2 Data/candy2",typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy2_"+GameManager.Instance.flavorSelected.ToString()));
+			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy2_"+GameManager.Instance.flavorSelected));
 			break;
 		case 4:
 			moldeditem.Collection=Resources.Load("candy3 Data/candy3",typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy3 _"+GameManager.Instance.flavorSelected.ToString()));
+			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy3 _"+GameManager.Instance.flavorSelected));
 			break;
 		case 5:
 			moldeditem.Collection=Resources.Load("candy4 Data/candy4",typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy4_"+GameManager.Instance.flavorSelected.ToString()));
+			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy4_"+GameManager.Instance.flavorSelected));
 			break;
 		case 6:
 			moldeditem.Collection=Resources.Load("candy5 Data/candy5",typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 			// Only mould 6 rescales the finished candy sprite.
 			moldeditem.scale=new Vector2(0.9f,0.95f);
-			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy5_"+GameManager.Instance.flavorSelected.ToString()));
+			moldeditem.SetSprite(moldeditem.Collection.GetSpriteIdByName("candy5_"+GameManager.Instance.flavorSelected));
 			break;
 		
 		}

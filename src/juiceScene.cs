@@ -9,8 +9,8 @@ public class juiceScene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {	
-		GameObject.Find ("snow").GetComponent<Renderer>().renderer.sortingOrder = 2;
-		GameObject.Find ("snow2").GetComponent<Renderer>().renderer.sortingOrder = 2;
+		GameObject.Find ("snow").GetComponent<Renderer>().sortingOrder = 2;
+		GameObject.Find ("snow2").GetComponent<Renderer>().sortingOrder = 2;
 		ice.SetSprite(ice.Collection.GetSpriteIdByName("000"+GameManager.Instance.flavorSelected));
 	}
 	

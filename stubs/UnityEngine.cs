@@ -88,7 +88,6 @@ namespace UnityEngine {
 
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 
