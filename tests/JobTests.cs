@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// One test for each job of the design.
+// One test for each job the game offers.
 public class JobTests : GameTest {
 
 	[Fact]
